@@ -1,0 +1,7 @@
+using UnityEngine;
+using TMPro;
+
+public class SpeechBubble : MonoBehaviour 
+{
+	public TextMeshProUGUI text;
+}
