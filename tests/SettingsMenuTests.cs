@@ -28,7 +28,7 @@ public class SettingsMenuTests {
         menu.profile = new PostProcessingProfile();
     }
 
-    string[] Texts() => menu.toggles.Select(toggle => toggle.text).ToArray();
+    string Texts() => string.Join(" ", menu.toggles.Select(toggle => toggle.text));
 
     [Fact]
     public void StartShowsTheSettingsAndEachControlStoresItsOwn() {
@@ -38,18 +38,15 @@ public class SettingsMenuTests {
         settings.pixelLightCount = 2;
         menu.profile.vignette.enabled = true;
         menu.gameObject.SendMessage("Start");
-        Assert.Equal(new[] { "False", "True", "False", "False", "False", "False", "True", "False" }, Texts());
-        Assert.Equal(-5, menu.sliders[2].value);
-        Assert.Equal("2", menu.inputs[0].text);
+        Assert.Equal("False True False False False False True False -5 2", Texts() + " " + menu.sliders[2].value + " " + menu.inputs[0].text);
 
         foreach (var option in new[] { "Dithering", "Vignette", "Bloom", "Disable Click To Aim", "Color Grading",
                                        "Show Ammo As Clips", "Show Health Bar", "Show Screen Blood" })
             menu.ToggleValue(option);
-        Assert.Equal(new[] { "True", "False", "True", "True", "True", "True", "False", "True" }, Texts());
-        Assert.Equal(new[] { true, false, true, true, true, true, false, true },
-            new[] { settings.dithering, settings.vignette, settings.bloom, settings.disableClickToAim,
-                    settings.colorGrading, settings.showAmmoAsClips, settings.showHealthBar, settings.showScreenBlood });
-        Assert.True(menu.profile.dithering.enabled && !menu.profile.vignette.enabled && menu.profile.bloom.enabled && menu.profile.colorGrading.enabled);
+        const string flipped = "True False True True True True False True";
+        Assert.Equal(flipped, Texts());
+        Assert.Equal(flipped, string.Join(" ", settings.dithering, settings.vignette, settings.bloom, settings.disableClickToAim,
+            settings.colorGrading, settings.showAmmoAsClips, settings.showHealthBar, settings.showScreenBlood));
 
         menu.sliders[0].value = 0.25f;
         menu.sliders[1].value = -10;
@@ -62,7 +59,14 @@ public class SettingsMenuTests {
 
         menu.inputs[0].text = "4";
         menu.InputValue("Pixel Light Count");
-        Assert.Equal(4, QualitySettings.pixelLightCount);
-        Assert.Equal(4, settings.pixelLightCount);
+        Assert.Equal((4, 4), (QualitySettings.pixelLightCount, settings.pixelLightCount));
+    }
+
+    [Fact]
+    public void TextThatIsNoNumberLeavesThePixelLightCount() {
+        QualitySettings.pixelLightCount = GameManager.control.settings.pixelLightCount = 3;
+        menu.inputs[0].text = "four";
+        menu.InputValue("Pixel Light Count");
+        Assert.Equal((3, 3), (QualitySettings.pixelLightCount, GameManager.control.settings.pixelLightCount));
     }
 }

@@ -17,10 +17,30 @@ public class SoundTests {
         manager.clips.Add(new AudioClip { name = "Cave" });
     }
 
-    static Collider2D Collider(string tag) {
+    public static Collider2D Collider(string tag) {
         var collider = new GameObject(tag).AddComponent<CircleCollider2D>();
         collider.tag = tag;
         return collider;
+    }
+
+    [Fact]
+    public void ASecondSoundManagerIsDestroyedAndTheFirstStays() {
+        var second = new GameObject("Sound Manager").AddComponent<SoundManager>();
+        Assert.True(second == null);
+        Assert.Same(manager, SoundManager.sound);
+    }
+
+    [Fact]
+    public void UpdateSoundFadesToAnotherClipBackToItsVolumeButNotToTheCurrentOne() {
+        float start = Time.time;
+        manager.StartCoroutine(manager.UpdateSound(0));
+        Assert.Null(source.clip);
+        Assert.Equal(start, Time.time);
+
+        manager.StartCoroutine(manager.UpdateSound(1));
+        Assert.Same(manager.clips[1], source.clip);
+        Assert.Equal(0.5f, source.volume, 3);
+        Assert.True(Time.time - start >= 0.5f);
     }
 
     [Fact]

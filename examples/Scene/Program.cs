@@ -41,10 +41,7 @@ Print("After clicking Bloom, sliding Master Volume to -20 and typing 4 as the Pi
 
 void Print(string heading) {
     var settings = GameManager.control.settings;
-    soundManager.mixer.GetFloat("Master Volume", out float masterVolume);
-    Console.WriteLine(heading + ":");
-    Console.WriteLine("  toggles: " + string.Join(", ", Array.ConvertAll(menu.toggles, toggle => toggle.text)));
-    Console.WriteLine("  sliders: " + string.Join(", ", Array.ConvertAll(menu.sliders, slider => slider.value)) + "; input: " + menu.inputs[0].text);
+    Console.WriteLine(heading + ":\n  toggles " + string.Join(", ", Array.ConvertAll(menu.toggles, toggle => toggle.text))
+        + "; sliders " + string.Join(", ", Array.ConvertAll(menu.sliders, slider => slider.value)) + "; input " + menu.inputs[0].text);
     Console.WriteLine("  settings: bloom " + settings.bloom + ", master volume " + settings.masterVolume + ", pixel light count " + settings.pixelLightCount);
-    Console.WriteLine("  mixer's master volume " + masterVolume + ", quality's pixel light count " + QualitySettings.pixelLightCount);
 }
