@@ -60,6 +60,7 @@ namespace UnityEngine {
     public class Mesh {
         public Vector3[] vertices;
         public int[] triangles;
+        public void Clear() { vertices = new Vector3[0]; triangles = new int[0]; }
     }
 
     public class LineRenderer : Renderer {

@@ -11,8 +11,9 @@ public class VisualTests {
         polygon.GetComponent<PolygonCollider2D>().SetPath(0, path);
         polygon.SendMessage("Start");
         polygon.SendMessage("Update");
-
         var mesh = polygon.GetComponent<MeshFilter>().mesh;
+        polygon.SendMessage("Update");
+        Assert.Same(mesh, polygon.GetComponent<MeshFilter>().mesh);
         Assert.Equal(path.Select(point => new Vector3(point.x, point.y, 2)), mesh.vertices);
         Assert.Equal(12, mesh.triangles.Length);
         float area = 0;
@@ -27,10 +28,11 @@ public class VisualTests {
     public void GridSnappingRoundsToTheStepPlusTheOffset() {
         var snap = new GameObject("Crate").AddComponent<RoundPos>();
         snap.amount = new Vector3(0.5f, 0.25f, 1);
-        snap.offset = new Vector3(0, 0, 2);
-        snap.transform.position = new Vector3(1.3f, -0.8f, 0.4f);
+        snap.offset = new Vector3(0, 0, 0.6f);
+        snap.transform.position = new Vector3(1.3f, -0.8f, 0.3f);
         snap.gameObject.SendMessage("LateUpdate");
-        Assert.Equal(new Vector3(1.5f, -0.75f, 2), snap.transform.position);
+        snap.gameObject.SendMessage("LateUpdate");
+        Assert.Equal(new Vector3(1.5f, -0.75f, 0.6f), snap.transform.position);
     }
 
     [Fact]

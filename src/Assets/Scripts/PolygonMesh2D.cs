@@ -9,6 +9,7 @@ public class PolygonMesh2D: MonoBehaviour {
 
     protected PolygonCollider2D polygon;
     protected MeshFilter meshFilter;
+    Mesh mesh;
     int pathIndex = 0;
 
     public float zPosition = 0;
@@ -16,6 +17,7 @@ public class PolygonMesh2D: MonoBehaviour {
     void Start () {
         polygon = gameObject.GetComponent<PolygonCollider2D> ();
         meshFilter = gameObject.GetComponent<MeshFilter> ();
+        meshFilter.mesh = mesh = new Mesh ();
     }
 
     void Update () {
@@ -23,10 +25,9 @@ public class PolygonMesh2D: MonoBehaviour {
         Vector3[] vertices = new Vector3[path.Length];
         for (int i = 0; i < path.Length; i++)
             vertices[i] = new Vector3 (path[i].x, path[i].y, zPosition);
-        Mesh mesh = new Mesh ();
+        mesh.Clear ();
         mesh.vertices = vertices;
         mesh.triangles = new Triangulator (path).Triangulate ();
-        meshFilter.mesh = mesh;
     }
 }
 

@@ -12,7 +12,7 @@ public class RoundPos : MonoBehaviour {
     }
 
     void LateUpdate () {
-        transform.position = Round (transform.position);
+        transform.position = Round (transform.position - offset);
     }
 
     public Vector3 Round(Vector3 input) {

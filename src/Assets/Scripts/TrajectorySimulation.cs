@@ -18,6 +18,9 @@ public class TrajectorySimulation : MonoBehaviour {
 
             if (Physics2D.Raycast(segments[i-1], segVelocity, segmentScale, mask).collider == null) {
                 segments[i] = segments[i - 1] + segVelocity * timeDelta;
+            } else {
+                segmentCount = i;
+                break;
             }
         }
 
